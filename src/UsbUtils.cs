@@ -182,7 +182,7 @@ namespace TelmeZo
                                 frm.pictureBoxNaoConectado.Visible = true;
                             }));
                         }
-                        else if (devices.Count == 3)
+                        else if (devices.Count >= 3)
                         {
                             frm.materialCard1.Invoke((Action)(() =>
                             {

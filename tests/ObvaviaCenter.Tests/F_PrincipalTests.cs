@@ -12,7 +12,7 @@ namespace ObvaviaCenter.Tests
     // as the input. A polling thread never stops, so each test's window is only hidden at the end.
     public class F_PrincipalTests : IDisposable
     {
-        const string Focus60A = @"USB\VID_1A2C&PID_2D23\A1", Focus60B = @"USB\VID_1A2C&PID_2D23\A2", Hikvision = @"USB\VID_2BDF&PID_0280\B1";
+        const string Focus60A = @"USB\VID_1A2C&PID_2D23\A1", Focus60B = @"USB\VID_1A2C&PID_2D23\A2", Hikvision = @"USB\VID_2BDF&PID_0280\B1", C980 = @"USB\VID_1BCF&PID_0B26\C1";
         static readonly string arquivo = Path.Combine(Path.GetTempPath(), "obvavia-usb-devices.txt");
         readonly F_Principal form = new F_Principal();
 
@@ -80,19 +80,20 @@ namespace ObvaviaCenter.Tests
         public void Desconectar_CartoesSobem_NenhumMostraNaoConectado_EReconectarReusaAEntrada()
         {
             Abrir();
-            Conectar(Focus60A, Hikvision);
-            Assert.True(Esperar(() => Nomes[1] == "HIKVISION"));
+            Conectar(Focus60A, Focus60B, Hikvision, C980);
+            Assert.True(Esperar(() => Nomes[3] == "C980"));
 
-            Conectar(Hikvision);
-            Assert.True(Esperar(() => Nomes[0] == "HIKVISION" && !form.materialCard2.Visible));
-            Assert.True(form.materialCard1.Visible);
+            Conectar(Focus60B, C980);
+            Assert.True(Esperar(() => Nomes[1] == "C980" && !form.materialCard3.Visible));
+            Assert.Equal(new[] { true, true, false, false }, Cartoes.Select(c => c.Visible));
+            Assert.Equal("BELNERO FOCUS 60", Nomes[0]);
 
             Conectar();
             Assert.True(Esperar(() => form.pictureBoxNaoConectado.Visible && !form.materialCard1.Visible));
 
             Conectar(Focus60A);
             Assert.True(Esperar(() => Nomes[0] == "BELNERO FOCUS 60" && form.materialCard1.Visible));
-            Assert.Equal(2, form.usbUtils.devices.Count);
+            Assert.Equal(4, form.usbUtils.devices.Count);
         }
 
         [Fact]
