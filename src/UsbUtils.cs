@@ -141,7 +141,10 @@ namespace TelmeZo
 
                         }
                     }
+                    device.Dispose();
                 }
+                usbDevices.Dispose();
+                entityCollection.Dispose();
 
                 foreach (var device in devices)
                 {

@@ -3,12 +3,13 @@
 // that line (USB\VID_xxxx&PID_yyyy\instance). The file is read again at every query, so editing
 // it while the program runs plugs or unplugs a device. No variable, or no file: no devices.
 // Win32_ComputerSystem: one object whose UserName is this machine's user.
+// Nothing here holds a WMI resource: Dispose only empties a collection.
 using System.Collections.Generic;
 using System.IO;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string consulta;
 
@@ -40,9 +41,13 @@ namespace System.Management
             }
             return new ManagementObjectCollection(objetos);
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection
+    public class ManagementObjectCollection : IDisposable
     {
         private readonly List<ManagementObject> objetos;
 
@@ -55,9 +60,14 @@ namespace System.Management
         {
             return objetos.GetEnumerator();
         }
+
+        public void Dispose()
+        {
+            objetos.Clear();
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly string propriedade;
         private readonly object valor;
@@ -75,6 +85,10 @@ namespace System.Management
                 throw new ArgumentException("Not found: " + propertyName);
             }
             return valor;
+        }
+
+        public void Dispose()
+        {
         }
     }
 }
