@@ -64,7 +64,7 @@ namespace TelmeZo
         {
             Random Random = new Random();
             bool alterou = false;
-            bool novoDispositivo = false;
+            bool dispositivoConhecido = false;
             while (true)
             {
                 var deviceStatus = false;
@@ -72,7 +72,7 @@ namespace TelmeZo
                 ManagementObjectCollection usbDevices = entityCollection.Get();
                 cameraConectada = false;
                 alterou = false;
-                novoDispositivo = false;
+                dispositivoConhecido = false;
 
                 // Every known entry is cleared before the scan so that only devices found in this
                 // pass end up true. The comparison after the scan depends on this reset.
@@ -90,18 +90,18 @@ namespace TelmeZo
                     var id = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[1];
                     if (_tiposEquipamentos.ContainsKey(id))
                     {
-                        string PID = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[2];
+                        string numeroSerie = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[2];
                         alterou = true;
-                        novoDispositivo = false;
+                        dispositivoConhecido = false;
                         foreach (var dev in devices)
                         {
                             // Identity is the instance segment, not the model. Two units of the
                             // same model get separate entries, and a unit plugged in again reuses
                             // its old entry.
-                            if (PID == dev.SerialNumber)
+                            if (numeroSerie == dev.SerialNumber)
                             {
                                 dev.StatusTemporario = true;
-                                novoDispositivo = true;
+                                dispositivoConhecido = true;
                                 if (dev.Status == false)
                                 {
                                     deviceStatus = true;
@@ -120,7 +120,7 @@ namespace TelmeZo
 
                         // False here means no stored entry matched this instance, so a new one is
                         // added already marked connected.
-                        if (novoDispositivo == false)
+                        if (dispositivoConhecido == false)
                         {
                             // Both DeviceID and PnpDeviceID receive the catalog key.
                             // updateDeviceScreen indexes _tiposEquipamentos by DeviceID, so it
@@ -131,7 +131,7 @@ namespace TelmeZo
                                 (string)device.GetPropertyValue("DeviceID")
                                 .ToString().Split(new[] { '\\' })[1],
                                 _tiposEquipamentos[(string)device.GetPropertyValue("DeviceID")
-                                .ToString().Split(new[] { '\\' })[1]].Nome, true, PID, true);
+                                .ToString().Split(new[] { '\\' })[1]].Nome, true, numeroSerie, true);
                             alterou = true;
                             deviceStatus = true;
                             // Entries are never removed. Unplugged devices stay with Status false,
