@@ -62,8 +62,6 @@ namespace TelmeZo
 
         private void ThreadTask()
         {
-            Random Random = new Random();
-            bool alterou = false;
             bool dispositivoConhecido = false;
             while (true)
             {
@@ -71,7 +69,6 @@ namespace TelmeZo
                 ManagementObjectSearcher entityCollection = new ManagementObjectSearcher("Select * From Win32_USBHub");
                 ManagementObjectCollection usbDevices = entityCollection.Get();
                 cameraConectada = false;
-                alterou = false;
                 dispositivoConhecido = false;
 
                 // Every known entry is cleared before the scan so that only devices found in this
@@ -91,7 +88,6 @@ namespace TelmeZo
                     if (_tiposEquipamentos.ContainsKey(id))
                     {
                         string numeroSerie = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[2];
-                        alterou = true;
                         dispositivoConhecido = false;
                         foreach (var dev in devices)
                         {
@@ -105,14 +101,9 @@ namespace TelmeZo
                                 if (dev.Status == false)
                                 {
                                     deviceStatus = true;
-                                    alterou = true;
                                     dev.Status = true;
                                     frm.showCamera(true);
 
-                                }
-                                else
-                                {
-                                    alterou = false;
                                 }
                                 break;
                             }
@@ -132,7 +123,6 @@ namespace TelmeZo
                                 .ToString().Split(new[] { '\\' })[1],
                                 _tiposEquipamentos[(string)device.GetPropertyValue("DeviceID")
                                 .ToString().Split(new[] { '\\' })[1]].Nome, true, numeroSerie, true);
-                            alterou = true;
                             deviceStatus = true;
                             // Entries are never removed. Unplugged devices stay with Status false,
                             // so the list only grows over the process lifetime.
