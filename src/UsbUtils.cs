@@ -84,10 +84,10 @@ namespace TelmeZo
                     // against the catalog, and segment [2] is the instance part used as the
                     // serial. For example, "USB\VID_aaaa&PID_bbbb\XYZ" gives "VID_aaaa&PID_bbbb"
                     // and "XYZ".
-                    var id = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[1];
+                    var id = device.GetPropertyValue("DeviceID").ToString().Split(new[] { '\\' })[1];
                     if (_tiposEquipamentos.ContainsKey(id))
                     {
-                        string numeroSerie = (device.GetPropertyValue("DeviceID").ToString()).Split(new[] { '\\' })[2];
+                        string numeroSerie = device.GetPropertyValue("DeviceID").ToString().Split(new[] { '\\' })[2];
                         dispositivoConhecido = false;
                         foreach (var dev in devices)
                         {
@@ -116,13 +116,7 @@ namespace TelmeZo
                             // Both DeviceID and PnpDeviceID receive the catalog key.
                             // updateDeviceScreen indexes _tiposEquipamentos by DeviceID, so it
                             // must stay a key of that dictionary.
-                            USBDeviceInfo deviceInfo = new USBDeviceInfo(
-                                (string)device.GetPropertyValue("DeviceID")
-                                .ToString().Split(new[] { '\\' })[1],
-                                (string)device.GetPropertyValue("DeviceID")
-                                .ToString().Split(new[] { '\\' })[1],
-                                _tiposEquipamentos[(string)device.GetPropertyValue("DeviceID")
-                                .ToString().Split(new[] { '\\' })[1]].Nome, true, numeroSerie, true);
+                            USBDeviceInfo deviceInfo = new USBDeviceInfo(id, id, _tiposEquipamentos[id].Nome, true, numeroSerie, true);
                             deviceStatus = true;
                             // Entries are never removed. Unplugged devices stay with Status false,
                             // so the list only grows over the process lifetime.
@@ -154,7 +148,6 @@ namespace TelmeZo
                             frm.materialCard1.Invoke((Action)(() =>
                             {
                                 frm.materialCard1.Visible = false;
-                                frm.materialCard1.Visible = false;
                             }));
 
                             frm.pictureBoxNaoConectado.Invoke((Action)(() =>
@@ -167,7 +160,6 @@ namespace TelmeZo
                             frm.materialCard1.Invoke((Action)(() =>
                             {
                                 frm.materialCard2.Visible = false;
-                                frm.materialCard2.Visible = false;
                             }));
 
                             frm.pictureBoxNaoConectado.Invoke((Action)(() =>
@@ -179,7 +171,6 @@ namespace TelmeZo
                         {
                             frm.materialCard1.Invoke((Action)(() =>
                             {
-                                frm.materialCard3.Visible = false;
                                 frm.materialCard3.Visible = false;
                             }));
 
@@ -228,13 +219,13 @@ namespace TelmeZo
                         {
                             // Imagem is a resource name. ResourceManager.GetObject returns null
                             // for an unknown name, which leaves the picture empty.
-                            frm.pictureBoxProduto1.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem.ToString());
+                            frm.pictureBoxProduto1.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem);
                             frm.materialCard1.Visible = true;
                         }));
 
                         frm.materialLabelProduto1.Invoke((Action)(() =>
                         {
-                            frm.materialLabelProduto1.Text = _tiposEquipamentos[dev.DeviceID].Nome.ToString();
+                            frm.materialLabelProduto1.Text = _tiposEquipamentos[dev.DeviceID].Nome;
                             frm.materialCard1.Visible = true;
                         }));
                         frm.materialCard1.Invoke((Action)(() =>
@@ -250,12 +241,12 @@ namespace TelmeZo
                     {
                         frm.pictureBoxProduto2.Invoke((Action)(() =>
                         {
-                            frm.pictureBoxProduto2.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem.ToString());
+                            frm.pictureBoxProduto2.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem);
                             frm.materialCard2.Visible = true;
                         }));
                         frm.materialLabelProduto2.Invoke((Action)(() =>
                         {
-                            frm.materialLabelProduto2.Text = _tiposEquipamentos[dev.DeviceID].Nome.ToString();
+                            frm.materialLabelProduto2.Text = _tiposEquipamentos[dev.DeviceID].Nome;
                             frm.materialCard2.Visible = true;
                         }));
                         frm.materialCard2.Invoke((Action)(() =>
@@ -271,12 +262,12 @@ namespace TelmeZo
                     {
                         frm.pictureBoxProduto3.Invoke((Action)(() =>
                         {
-                            frm.pictureBoxProduto3.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem.ToString());
+                            frm.pictureBoxProduto3.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem);
                             frm.materialCard3.Visible = true;
                         }));
                         frm.materialLabelProduto3.Invoke((Action)(() =>
                         {
-                            frm.materialLabelProduto3.Text = _tiposEquipamentos[dev.DeviceID].Nome.ToString();
+                            frm.materialLabelProduto3.Text = _tiposEquipamentos[dev.DeviceID].Nome;
                             frm.materialCard3.Visible = true;
                         }));
                         frm.materialCard3.Invoke((Action)(() =>
@@ -292,12 +283,12 @@ namespace TelmeZo
                     {
                         frm.pictureBoxProduto4.Invoke((Action)(() =>
                         {
-                            frm.pictureBoxProduto4.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem.ToString());
+                            frm.pictureBoxProduto4.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem);
                             frm.materialCard4.Visible = true;
                         }));
                         frm.materialLabelProduto2.Invoke((Action)(() =>
                         {
-                            frm.materialLabelProduto4.Text = _tiposEquipamentos[dev.DeviceID].Nome.ToString();
+                            frm.materialLabelProduto4.Text = _tiposEquipamentos[dev.DeviceID].Nome;
                             frm.materialCard4.Visible = true;
                         }));
                         frm.materialCard4.Invoke((Action)(() =>
