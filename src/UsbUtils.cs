@@ -286,7 +286,7 @@ namespace TelmeZo
                             frm.pictureBoxProduto4.Image = (Image)Resources.ResourceManager.GetObject(_tiposEquipamentos[dev.DeviceID].Imagem);
                             frm.materialCard4.Visible = true;
                         }));
-                        frm.materialLabelProduto2.Invoke((Action)(() =>
+                        frm.materialLabelProduto4.Invoke((Action)(() =>
                         {
                             frm.materialLabelProduto4.Text = _tiposEquipamentos[dev.DeviceID].Nome;
                             frm.materialCard4.Visible = true;
