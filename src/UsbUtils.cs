@@ -65,9 +65,9 @@ namespace TelmeZo
             bool dispositivoConhecido = false;
             while (true)
             {
-                var deviceStatus = false;
-                ManagementObjectSearcher entityCollection = new ManagementObjectSearcher("Select * From Win32_USBHub");
-                ManagementObjectCollection usbDevices = entityCollection.Get();
+                var statusAlterado = false;
+                ManagementObjectSearcher usbSearcher = new ManagementObjectSearcher("Select * From Win32_USBHub");
+                ManagementObjectCollection usbDevices = usbSearcher.Get();
                 cameraConectada = false;
                 dispositivoConhecido = false;
 
@@ -100,7 +100,7 @@ namespace TelmeZo
                                 dispositivoConhecido = true;
                                 if (dev.Status == false)
                                 {
-                                    deviceStatus = true;
+                                    statusAlterado = true;
                                     dev.Status = true;
                                     frm.showCamera(true);
 
@@ -117,7 +117,7 @@ namespace TelmeZo
                             // updateDeviceScreen indexes _tiposEquipamentos by DeviceID, so it
                             // must stay a key of that dictionary.
                             USBDeviceInfo deviceInfo = new USBDeviceInfo(id, id, _tiposEquipamentos[id].Nome, true, numeroSerie, true);
-                            deviceStatus = true;
+                            statusAlterado = true;
                             // Entries are never removed. Unplugged devices stay with Status false,
                             // so the list only grows over the process lifetime.
                             devices.Add(deviceInfo);
@@ -128,7 +128,7 @@ namespace TelmeZo
                     device.Dispose();
                 }
                 usbDevices.Dispose();
-                entityCollection.Dispose();
+                usbSearcher.Dispose();
 
                 foreach (var device in devices)
                 {
@@ -139,7 +139,7 @@ namespace TelmeZo
                     {
                         frm.showCamera(true);
                         device.Status = false;
-                        deviceStatus = true;
+                        statusAlterado = true;
                         // The not-connected image shown here stays visible only if
                         // updateDeviceScreen below finds no connected device, because that method
                         // hides it again for any card it fills.
@@ -183,7 +183,7 @@ namespace TelmeZo
                     }
                 }
                 // The screen is redrawn only when a device connected or disconnected in this pass.
-                if (deviceStatus == true)
+                if (statusAlterado == true)
                 {
                     updateDeviceScreen();
                 }
